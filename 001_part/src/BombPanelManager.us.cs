@@ -14,7 +14,7 @@ public class BombPanelManager : PanelManager
     {
     }
 
-    public override bool GetAnswer()
+    public virtual bool GetAnswer()
     {
         // All four digits must match in order.
         bool r = Settings.data[nm].num[0] == ans[0] && Settings.data[nm].num[1] == ans[1] && Settings.data[nm].num[2] == ans[2] && Settings.data[nm].num[3] == ans[3];

@@ -155,12 +155,12 @@ public class GUIResultBoard : GUIComm {
 	}
 	
 	// Twitter呼び出し ボタン
-	public override void OnButtonTweetClick() { CallTwitter(); }
+	public virtual void OnButtonTweetClick() { CallTwitter(); }
 	// Facebook呼び出し ボタン
-	public override void OnButtonFBClick() { CallFacebook(); }
+	public virtual void OnButtonFBClick() { CallFacebook(); }
 	
 	// Twitter呼び出し
-	public override void CallTwitter() {
+	public virtual void CallTwitter() {
 		string str = GetSnsString();
 		// The hashtag is escaped on its own because GetSnsString already returns escaped text, and
 		// this keeps the whole string escaped only once.
@@ -170,30 +170,30 @@ public class GUIResultBoard : GUIComm {
 	}
 	
 	// Facebook呼び出し
-	public override void CallFacebook() { CallFacebook(GetSnsString()); }
-	public override void CallLine() { CallLine(GetSnsString()); }
+	public virtual void CallFacebook() { CallFacebook(GetSnsString()); }
+	public virtual void CallLine() { CallLine(GetSnsString()); }
 	
 	// Twitter呼び出しにかまして欲しい機能要件たち
-	public override void CallTwitter(string str) {
+	public virtual void CallTwitter(string str) {
 		// The text and URL are already URL-escaped, so they are put into the query without further
 		// encoding.
 		Application.OpenURL("http://twitter.com/intent/tweet?text=" + str + "&url=" + GetGameBBURL() + "&via=zenberex");
 	}
 	
 	// Facebook呼び出しにかまして欲しい機能要件たち
-	public override void CallFacebook(string str) {
+	public virtual void CallFacebook(string str) {
 		// This share link only carries the page URL, so the str argument is not used.
 		Application.OpenURL("http://www.facebook.com/sharer/sharer.php?u=" + GetGameBBURL());
 	}
 	
 	// LINE呼び出しにかまして欲しい機能要件たち
-	public override void CallLine(string str) {
+	public virtual void CallLine(string str) {
 		// The "%20" is an escaped space between the message and the URL.
 		Application.OpenURL("http://line.naver.jp/R/msg/text/?" + str + "%20" + GetGameBBURL());
 	}
 	
 	// ゲームタイトルなど呼び出しテキスト取得
-	public override string GetSnsString(){
+	public virtual string GetSnsString(){
 		string ret_str = string.Empty;
 		string dev_platform = string.Empty;
 		string str_no_num = string.Empty;
@@ -208,5 +208,5 @@ public class GUIResultBoard : GUIComm {
 		}
 		return WWW.EscapeURL(ret_str);
 	}
-	public override string GetGameBBURL() { return WWW.EscapeURL(Settings.homeURL); }
+	public virtual string GetGameBBURL() { return WWW.EscapeURL(Settings.homeURL); }
 }
