@@ -110,6 +110,16 @@ public static class MainScene
 		return b;
 	}
 
+	public static bool Shown(string path) { return Find(path).activeInHierarchy; }
+
+	// A tap on what the last frame showed, then the frame after it.
+	public static void Tap(string path)
+	{
+		Player.Frame();
+		Player.Tap(Find(path));
+		Player.Frame();
+	}
+
 	public static GameObject Find(string path)
 	{
 		string[] p = path.Split('/');

@@ -5,16 +5,6 @@ using static MainScene;
 
 public class MainSceneTests
 {
-	static bool Shown(string path) { return Find(path).activeInHierarchy; }
-
-	// A tap on what the last frame showed, then the frame after it.
-	static void Tap(string path)
-	{
-		Player.Frame();
-		Player.Tap(Find(path));
-		Player.Frame();
-	}
-
 	[Fact]
 	public void ComplaintBoardShowsOnceWhileUnsaved()
 	{
