@@ -4,10 +4,7 @@ namespace UnityEngine
 {
 	public class GUISkin : Object { }
 
-	public class GUILayoutOption
-	{
-		internal float value;
-	}
+	public class GUILayoutOption { }
 
 	public class GUIStyleState
 	{
@@ -16,10 +13,9 @@ namespace UnityEngine
 
 	public class GUIStyle
 	{
-		public string name = "";
 		public GUIStyleState normal = new GUIStyleState(), active = new GUIStyleState();
 		public float fixedWidth, fixedHeight;
-		public static implicit operator GUIStyle(string name) { return new GUIStyle { name = name }; }
+		public static implicit operator GUIStyle(string name) { return new GUIStyle(); }
 	}
 
 	public static class GUI
@@ -48,8 +44,8 @@ namespace UnityEngine
 		public static void EndVertical() { }
 		public static void FlexibleSpace() { }
 		public static void Space(float pixels) { }
-		public static GUILayoutOption Width(float w) { return new GUILayoutOption { value = w }; }
-		public static GUILayoutOption Height(float h) { return new GUILayoutOption { value = h }; }
+		public static GUILayoutOption Width(float w) { return new GUILayoutOption(); }
+		public static GUILayoutOption Height(float h) { return new GUILayoutOption(); }
 
 		public static void Box(string text, params GUILayoutOption[] options) { GUI.Draw(text); }
 		public static void Box(string text, GUIStyle style, params GUILayoutOption[] options) { GUI.Draw(text); }
