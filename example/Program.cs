@@ -6,13 +6,15 @@ using UnityEngine;
 // screen drew.
 public static class Program
 {
+	const string Usage = "commands: click NAME [N], key NAME, wait SECONDS, quit";
+
 	public static void Main()
 	{
 		Player.Reset();
 		Application.platform = RuntimePlatform.Android;
 		Scenes.Boot();
 		Player.Frame();
-		Console.WriteLine("commands: click NAME [N], key NAME, wait SECONDS, quit");
+		Console.WriteLine(Usage);
 		string line;
 		while (!Player.quit && (line = Console.ReadLine()) != null) {
 			string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -27,7 +29,7 @@ public static class Program
 			} else if (w[0] == "wait" && w.Length > 1) {
 				Player.Run(float.Parse(w[1], CultureInfo.InvariantCulture));
 			} else {
-				Console.WriteLine("commands: click NAME [N], key NAME, wait SECONDS, quit");
+				Console.WriteLine(Usage);
 				continue;
 			}
 			Console.WriteLine("drawn: " + string.Join(", ", Player.drawn));

@@ -90,6 +90,11 @@ public static class Scenes
 	{
 		Persistent(sounds);
 		new GameObject("Loading").AddComponent<RotationLoading>();
+		Register();
+	}
+
+	public static void Register()
+	{
 		Player.Scene("title", Title);
 		Player.Scene("main", Header);
 	}

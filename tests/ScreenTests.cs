@@ -8,8 +8,7 @@ public class ScreenTests
 		Fresh.Persistent();
 		Player.Frame();
 		if (saved) Settings.Save();
-		Player.Scene("title", Scenes.Title);
-		Player.Scene("main", Scenes.Header);
+		Scenes.Register();
 		Scenes.Title();
 		Player.Frame();
 	}
