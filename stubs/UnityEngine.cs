@@ -279,11 +279,17 @@ namespace UnityEngine
 		public Vector2 GetTextureOffset(string prop) { return offsets.TryGetValue(prop, out Vector2 v) ? v : new Vector2(0, 0); }
 		public void SetTextureScale(string prop, Vector2 v) { scales[prop] = v; }
 		public Vector2 GetTextureScale(string prop) { return scales.TryGetValue(prop, out Vector2 v) ? v : new Vector2(1, 1); }
+		internal Material Copy() { return new Material { color = color, offsets = new Dictionary<string, Vector2>(offsets), scales = new Dictionary<string, Vector2>(scales) }; }
 	}
 
+	// As in the engine, reading material gives this renderer's own copy of the one last assigned.
 	public class Renderer : Component
 	{
-		public Material material = new Material();
+		Material assigned = new Material(), own;
+		public Material material {
+			get { return own ?? (own = assigned.Copy()); }
+			set { assigned = value; own = null; }
+		}
 	}
 
 	public class SpriteRenderer : Renderer

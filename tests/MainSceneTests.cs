@@ -180,6 +180,13 @@ public class MainSceneTests
 		Assert.All(alpha.inputPaneldata, d => Assert.Same(alpha.alphaInput, d));
 		Assert.All(number.inputPaneldata, d => Assert.Same(number.numInput, d));
 		Assert.Equal(own, original.inputPaneldata);
+		Find("BombManager").SendMessage("Show");
+		Tap("BombManager/frame1/Button1");
+		for (int i = 0; i < 4; i++) {
+			for (int n = 0; n <= i; n++) Tap("BombManager/frame2/Panel/Buttons/Up" + i);
+		}
+		Vector2[] tiles = Enumerable.Range(0, 4).Select(i => Find("BombManager/frame2/Panel/text" + i).GetComponent<Renderer>().material.GetTextureOffset("_MainTex")).ToArray();
+		Assert.Equal(new[] { (0.25f, 0.75f), (0.5f, 0.75f), (0.75f, 0.75f), (0f, 0.5f) }, tiles.Select(t => (t.x, t.y)));
 
 		GameObject fixedDial = MainScene.Root("Fixed");
 		GameObject[] inputs = Children(fixedDial, "d0", "d1");
