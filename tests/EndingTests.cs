@@ -24,9 +24,7 @@ public class EndingTests
 		Player.Run(0.1f);
 		Assert.True(Shown("BombManager/frame1") && !Shown("BombManager/frame_Bomb"));
 		Tap("BombManager/frame1/Button1");
-		for (int i = 0; i < 4; i++) {
-			for (int n = 0; n <= i; n++) Tap("BombManager/frame2/Panel/Buttons/Up" + i);
-		}
+		EnterBombCode();
 		Assert.False(Settings.data["Bomb"].isCleared);
 		Tap("BombManager/frame2/Button1");
 		Assert.True(Shown("BombManager/frame_Clear1") && Settings.data["Bomb"].isCleared && Fresh.Sound("Piii").isPlaying);

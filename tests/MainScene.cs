@@ -110,6 +110,14 @@ public static class MainScene
 		return b;
 	}
 
+	// Enters 1, 2, 3, 4 on the bomb's dial, from 0, 0, 0, 0.
+	public static void EnterBombCode()
+	{
+		for (int i = 0; i < 4; i++) {
+			for (int n = 0; n <= i; n++) Tap("BombManager/frame2/Panel/Buttons/Up" + i);
+		}
+	}
+
 	public static bool Shown(string path) { return Find(path).activeInHierarchy; }
 
 	// A tap on what the last frame showed, then the frame after it.

@@ -182,9 +182,7 @@ public class MainSceneTests
 		Assert.Equal(own, original.inputPaneldata);
 		Find("BombManager").SendMessage("Show");
 		Tap("BombManager/frame1/Button1");
-		for (int i = 0; i < 4; i++) {
-			for (int n = 0; n <= i; n++) Tap("BombManager/frame2/Panel/Buttons/Up" + i);
-		}
+		EnterBombCode();
 		Vector2[] tiles = Enumerable.Range(0, 4).Select(i => Find("BombManager/frame2/Panel/text" + i).GetComponent<Renderer>().material.GetTextureOffset("_MainTex")).ToArray();
 		Assert.Equal(new[] { (0.25f, 0.75f), (0.5f, 0.75f), (0.75f, 0.75f), (0f, 0.5f) }, tiles.Select(t => (t.x, t.y)));
 
