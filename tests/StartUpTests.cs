@@ -48,12 +48,15 @@ public class StartUpTests
 		a.isCleared = true;
 		a.num[2] = 7;
 		a.Screw_isDetached[1] = true;
+		PartsSaveData bomb = Settings.data["Bomb"];
+		bomb.isCleared = bomb.Screw_isDetached[0] = true;
 		Settings.bombNum = 3;
 		Settings.Save();
 		a.PartsData();
-		a.isCleared = false;
+		bomb.PartsData();
+		a.isCleared = bomb.isCleared = false;
 		Settings.Load();
-		Assert.True(Settings.isSaved && a.isCleared && a.Screw_isDetached[1]);
+		Assert.True(Settings.isSaved && a.isCleared && a.Screw_isDetached[1] && bomb.isCleared && bomb.Screw_isDetached[0]);
 		Assert.Equal((7, 3), (a.num[2], Settings.bombNum));
 		Settings.Delete();
 		Settings.Load();

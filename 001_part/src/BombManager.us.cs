@@ -131,8 +131,8 @@ public class BombManager : MonoBehaviour, IPartsManager
     }
 
     /// <summary>
-    /// _n must parse to 0 or 1 to fit Screw_isDetached. This change is kept in memory only, because
-    /// Save skips "Bomb".
+    /// _n must parse to 0 or 1 to fit Screw_isDetached. This change persists only once a later
+    /// Settings.Save runs.
     /// </summary>
     public virtual void OnFrameC2ScrewClick(string _n)
     {

@@ -127,8 +127,7 @@ public class Settings : MonoBehaviour
     }
 
     /// <summary>
-    /// "Bomb" is left out here, so its part data is loaded but never written. PlayerPrefs writes to
-    /// disk are left to Unity's own flush.
+    /// PlayerPrefs writes to disk are left to Unity's own flush.
     /// </summary>
     public static void Save()
     {
@@ -143,6 +142,7 @@ public class Settings : MonoBehaviour
         SaveSub("C");
         SaveSub("D");
         SaveSub("E");
+        SaveSub("Bomb");
     }
 
     /// <summary>
